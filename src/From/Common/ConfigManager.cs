@@ -38,9 +38,6 @@ namespace ExcelDesigner.From.Common
         /// </summary>
         public static void WriteConfigItem(string itemKey, string itemValue)
         {
-            // appSettingsの追加
-            ConfigurationManager.AppSettings[itemKey] = itemValue;
-
             // appSettingsの変更
             Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
             AppSettingsSection appSettings = (AppSettingsSection)config.GetSection("appSettings");
@@ -50,6 +47,8 @@ namespace ExcelDesigner.From.Common
             // Persists to the executable's config file, so the process needs write access to that
             // location.
             config.Save();
+            // 次の ReadConfigItem が保存した値を読むように
+            ConfigurationManager.RefreshSection("appSettings");
 
         }
     }

@@ -7,7 +7,6 @@ using System.Xml;
 
 using System.Data.OleDb;
 
-using ExcelDesigner.Send.Common;
 
 namespace ExcelDesigner.From.Common
 {

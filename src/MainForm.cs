@@ -173,13 +173,21 @@ namespace ExcelDesigner
 			{
 				return;
 			}
+			this.SaveTemplate(this.controlContext.SaveFileDialog.FileName);
+		}
+
+		/// <summary>
+		/// テンプレートを名前を付けて保存する
+		/// </summary>
+		internal void SaveTemplate(string fileName)
+		{
 			if(this.modelContext.TemplateType == TemplateType.WORD)
 			{
-				this.wordDoc.SaveAs(this.controlContext.SaveFileDialog.FileName);
+				this.wordDoc.SaveAs(fileName);
 			}
 			else
 			{
-				this.excelDoc.SaveAs(this.controlContext.SaveFileDialog.FileName);
+				this.excelDoc.SaveAs(fileName);
 			}
 		}
 

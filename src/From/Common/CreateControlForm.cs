@@ -112,7 +112,7 @@ namespace ExcelDesigner.From.Common
             // 
             this.lblFieldName.Location = new System.Drawing.Point(12, 15);
             this.lblFieldName.Name = "lblFieldName";
-            this.lblFieldName.Size = new System.Drawing.Size(60, 16);
+            this.lblFieldName.Size = new System.Drawing.Size(60, 18);
             this.lblFieldName.Text = "項目名";
             // 
             // txtFieldName
@@ -127,7 +127,7 @@ namespace ExcelDesigner.From.Common
             // 
             this.lblFieldNameJP.Location = new System.Drawing.Point(235, 15);
             this.lblFieldNameJP.Name = "lblFieldNameJP";
-            this.lblFieldNameJP.Size = new System.Drawing.Size(60, 16);
+            this.lblFieldNameJP.Size = new System.Drawing.Size(60, 18);
             this.lblFieldNameJP.Text = "日本語名";
             // 
             // txtFieldNameJP
@@ -142,7 +142,7 @@ namespace ExcelDesigner.From.Common
             // 
             this.lblTagHeader.Location = new System.Drawing.Point(12, 42);
             this.lblTagHeader.Name = "lblTagHeader";
-            this.lblTagHeader.Size = new System.Drawing.Size(490, 16);
+            this.lblTagHeader.Size = new System.Drawing.Size(490, 18);
             this.lblTagHeader.Text = "オプション名　　　日本語名　　　既定値　　　説明";
             // 
             // tagPanel
@@ -159,7 +159,7 @@ namespace ExcelDesigner.From.Common
             // 
             this.btnAddTag.Location = new System.Drawing.Point(12, 270);
             this.btnAddTag.Name = "btnAddTag";
-            this.btnAddTag.Size = new System.Drawing.Size(110, 23);
+            this.btnAddTag.Size = new System.Drawing.Size(110, 27);
             this.btnAddTag.TabIndex = 3;
             this.btnAddTag.Text = "オプション追加";
             this.btnAddTag.Click += new System.EventHandler(this.btnAddTag_Click);
@@ -169,7 +169,7 @@ namespace ExcelDesigner.From.Common
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(447, 270);
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(75, 23);
+            this.btnCancel.Size = new System.Drawing.Size(75, 27);
             this.btnCancel.TabIndex = 5;
             this.btnCancel.Text = "キャンセル";
             // 
@@ -177,7 +177,7 @@ namespace ExcelDesigner.From.Common
             // 
             this.btnDone.Location = new System.Drawing.Point(366, 270);
             this.btnDone.Name = "btnDone";
-            this.btnDone.Size = new System.Drawing.Size(75, 23);
+            this.btnDone.Size = new System.Drawing.Size(75, 27);
             this.btnDone.TabIndex = 4;
             this.btnDone.Text = "OK";
             this.btnDone.Click += new System.EventHandler(this.btnDone_Click);

@@ -112,9 +112,9 @@ namespace ExcelDesigner.From.Common
             // lblOptionNameJP
             // 
             this.lblOptionNameJP.ForeColor = System.Drawing.Color.Red;
-            this.lblOptionNameJP.Location = new System.Drawing.Point(3, 6);
+            this.lblOptionNameJP.Location = new System.Drawing.Point(3, 5);
             this.lblOptionNameJP.Name = "lblOptionNameJP";
-            this.lblOptionNameJP.Size = new System.Drawing.Size(110, 16);
+            this.lblOptionNameJP.Size = new System.Drawing.Size(110, 18);
             // 
             // txtOptionValue
             // 

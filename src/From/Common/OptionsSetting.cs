@@ -101,7 +101,7 @@ namespace ExcelDesigner.From.Common
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(397, 262);
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(75, 23);
+            this.btnCancel.Size = new System.Drawing.Size(75, 27);
             this.btnCancel.TabIndex = 2;
             this.btnCancel.Text = "キャンセル";
             // 
@@ -109,7 +109,7 @@ namespace ExcelDesigner.From.Common
             // 
             this.btnDone.Location = new System.Drawing.Point(316, 262);
             this.btnDone.Name = "btnDone";
-            this.btnDone.Size = new System.Drawing.Size(75, 23);
+            this.btnDone.Size = new System.Drawing.Size(75, 27);
             this.btnDone.TabIndex = 1;
             this.btnDone.Text = "OK";
             this.btnDone.Click += new System.EventHandler(this.btnDone_Click);

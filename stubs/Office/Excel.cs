@@ -259,11 +259,12 @@ namespace Microsoft.Office.Interop.Excel
     {
         public float Left, Top, Width, Height;
         public readonly TextFrame2 TextFrame2;
-        public readonly LineFormat Line = new LineFormat();
+        public readonly LineFormat Line;
 
         internal Shape(Worksheet sheet)
         {
             TextFrame2 = new TextFrame2(sheet);
+            Line = new LineFormat(sheet);
         }
     }
 
@@ -297,6 +298,18 @@ namespace Microsoft.Office.Interop.Excel
     /// <summary>枠線</summary>
     public class LineFormat
     {
-        public MsoTriState Visible = MsoTriState.msoTrue;
+        private readonly Worksheet sheet;
+        private MsoTriState visible = MsoTriState.msoTrue;
+
+        internal LineFormat(Worksheet sheet)
+        {
+            this.sheet = sheet;
+        }
+
+        public MsoTriState Visible
+        {
+            get { return visible; }
+            set { visible = value; sheet.OnChanged(); }
+        }
     }
 }

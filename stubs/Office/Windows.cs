@@ -11,6 +11,8 @@ namespace Microsoft.Office.Interop
     /// <summary>アクティブシートの格子。選択したセルが RangeSelection になる</summary>
     internal class ExcelForm : Form
     {
+        /// <summary>画面の 1 ポイントの幅 (日本語の行が切れない高さにする)</summary>
+        private const float Zoom = 1.25f;
         private readonly Worksheet sheet;
         private readonly DataGridView grid = new DataGridView();
 
@@ -18,7 +20,9 @@ namespace Microsoft.Office.Interop
         {
             sheet = book.Sheet;
             Text = "Excel - " + book.FullName;
-            ClientSize = new Size(560, 300);
+            StartPosition = FormStartPosition.Manual;
+            Location = new Point(320, 0);
+            ClientSize = new Size(40 + 8 * 80, 20 + 12 * 25);
             grid.Dock = DockStyle.Fill;
             grid.AllowUserToAddRows = false;
             grid.ReadOnly = true;
@@ -28,18 +32,27 @@ namespace Microsoft.Office.Interop
             for (int col = 1; col <= 8; col++)
             {
                 grid.Columns.Add(Range.Name(1, col).TrimEnd('1'), Range.Name(1, col).TrimEnd('1'));
-                grid.Columns[col - 1].Width = 64;
+                grid.Columns[col - 1].Width = (int)(64 * Zoom);
                 grid.Columns[col - 1].SortMode = DataGridViewColumnSortMode.NotSortable;
             }
             grid.Rows.Add(12);
             foreach (DataGridViewRow row in grid.Rows)
             {
-                row.Height = 20;
+                row.Height = (int)(20 * Zoom);
                 row.HeaderCell.Value = (row.Index + 1).ToString();
             }
             Controls.Add(grid);
             ShowSheet(null, EventArgs.Empty);
-            grid.SelectionChanged += new EventHandler(grid_SelectionChanged);
+            Shown += delegate
+            {
+                // ファイルの選択範囲を格子に写してから、ユーザーの選択を受け付ける
+                grid.ClearSelection();
+                foreach (Range cell in sheet.Selection)
+                {
+                    if (cell.Row1 <= grid.RowCount && cell.Col1 <= grid.ColumnCount) grid[cell.Col1 - 1, cell.Row1 - 1].Selected = true;
+                }
+                grid.SelectionChanged += new EventHandler(grid_SelectionChanged);
+            };
             sheet.Changed += new EventHandler(ShowSheet);
             FormClosed += delegate { sheet.Changed -= new EventHandler(ShowSheet); };
         }
@@ -61,11 +74,12 @@ namespace Microsoft.Office.Interop
             foreach (Shape shape in sheet.Shapes)
             {
                 Label label = new Label();
+                label.UseMnemonic = false;
                 label.Text = shape.TextFrame2.TextRange.Text;
                 label.BackColor = Color.LightYellow;
                 label.BorderStyle = shape.Line.Visible == MsoTriState.msoFalse ? BorderStyle.None : BorderStyle.FixedSingle;
-                label.Bounds = new Rectangle(grid.RowHeadersWidth + (int)shape.Left, grid.ColumnHeadersHeight + (int)shape.Top,
-                    (int)shape.Width, (int)shape.Height);
+                label.Bounds = new Rectangle(grid.RowHeadersWidth + (int)(shape.Left * Zoom), grid.ColumnHeadersHeight + (int)(shape.Top * Zoom),
+                    (int)(shape.Width * Zoom), (int)(shape.Height * Zoom));
                 grid.Controls.Add(label);
                 label.BringToFront();
             }
@@ -109,6 +123,8 @@ namespace Microsoft.Office.Interop
         {
             this.document = document;
             Text = "Word";
+            StartPosition = FormStartPosition.Manual;
+            Location = new Point(320, 0);
             ClientSize = new Size(480, 300);
             textBox.Multiline = true;
             textBox.ReadOnly = true;

@@ -203,7 +203,6 @@ namespace ExcelDesigner.From.Common
             this.Name = "CreateControlForm";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "項目の定義";
             this.ResumeLayout(false);
             this.PerformLayout();

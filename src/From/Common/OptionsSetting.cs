@@ -136,7 +136,6 @@ namespace ExcelDesigner.From.Common
             this.Name = "OptionsSetting";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "オプション設定";
             this.ResumeLayout(false);
 

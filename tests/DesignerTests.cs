@@ -194,6 +194,7 @@ namespace ExcelDesigner.Tests
         [Fact]
         public void WriteConfigItemSavesToTheConfigFile()
         {
+            Assert.Equal("", ConfigManager.ReadConfigItem(ConfigManager.COMPANY_NAME));
             ConfigManager.WriteConfigItem(ConfigManager.WORKER, "山田");
             try
             {

@@ -47,7 +47,7 @@ namespace ExcelDesigner.From.Common
             // Persists to the executable's config file, so the process needs write access to that
             // location.
             config.Save();
-            // 次の ReadConfigItem が保存した値を読むように
+            // 保存したファイルから appSettings を読み直させる
             ConfigurationManager.RefreshSection("appSettings");
 
         }

@@ -30,7 +30,7 @@ namespace Microsoft.Office.Interop.Excel
             get { return form != null && form.Visible; }
             set
             {
-                if (form != null) form.Close();
+                if (form != null && !form.IsDisposed) form.Close();
                 form = null;
                 if (value && workbooks.Active != null)
                 {

@@ -24,7 +24,7 @@ namespace Microsoft.Office.Interop.Word
             get { return form != null && form.Visible; }
             set
             {
-                if (form != null) form.Close();
+                if (form != null && !form.IsDisposed) form.Close();
                 form = null;
                 if (value && documents.Active != null)
                 {

@@ -44,9 +44,9 @@ namespace ExcelDesigner.Parser
         }
 
         /// <summary>
-        /// 表示名：日本語訳、なければ名称
+        /// メニューXMLの要素の表示名：日本語訳、なければ名称
         /// </summary>
-        private static string Caption(XmlNode node)
+        public static string Caption(XmlNode node)
         {
             XmlAttribute namejp = node.Attributes["namejp"];
             return namejp == null || namejp.Value.Length == 0 ? node.Attributes["name"].Value : namejp.Value;

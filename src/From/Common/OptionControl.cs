@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
+using ExcelDesigner.Parser;
 
 namespace ExcelDesigner.From.Common
 {
@@ -24,8 +25,7 @@ namespace ExcelDesigner.From.Common
 			set
 			{
 				this.option = value;
-				//日本語訳、なければ名称
-				this.lblOptionNameJP.Text = string.IsNullOrEmpty(this.GetAttribute("namejp")) ? this.OptionName : this.GetAttribute("namejp");
+				this.lblOptionNameJP.Text = XMLParser.Caption(value);
 				this.txtDesc.Text = this.GetAttribute("desc");
 				this.txtOptionValue.Text = this.GetAttribute("default");
 			}

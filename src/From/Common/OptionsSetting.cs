@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
+using ExcelDesigner.Parser;
 
 namespace ExcelDesigner.From.Common
 {
@@ -41,7 +42,7 @@ namespace ExcelDesigner.From.Common
 			InitializeComponent();
 
 			this.fieldName = model.Attributes["name"].Value;
-			this.lblTitle.Text = model.Attributes["namejp"] == null ? this.fieldName : model.Attributes["namejp"].Value;
+			this.lblTitle.Text = XMLParser.Caption(model);
 			//OptionControlを追加する
 			foreach(XmlNode option in model.SelectNodes("Option"))
 			{

@@ -66,7 +66,7 @@ namespace ExcelDesigner
         ///   value of this attribute. If the function fails, the return value is zero.
         ///   To get extended error information, call the GetLastError function.</returns>
         [DllImport("User32.dll", EntryPoint = "SetWindowLong")]
-        internal static extern int SetWindowLong(int hWnd, int nIndex, long dwNewLong);
+        internal static extern int SetWindowLong(int hWnd, int nIndex, int dwNewLong);
 
         /// <summary>
         /// Retrieves information about the specified window. The function also retrieves
@@ -87,7 +87,7 @@ namespace ExcelDesigner
         ///  compile their code into 32-bit and 64-bit binary files.
         ///  </remarks>
         [DllImport("User32.dll", EntryPoint = "GetWindowLong")]
-        internal static extern long GetWindowLong(int hWnd, int nIndex);
+        internal static extern int GetWindowLong(int hWnd, int nIndex);
 
         /// <summary>
         /// Changes the size, position, and Z order of a child, pop-up, or top-level window.

@@ -17,13 +17,13 @@ namespace ExcelDesigner.Tests
     public class DesignerTests : IClassFixture<MenuFixture>
     {
         /// <summary>
-        /// メニューの項目を A1:B2 を結合したブックの選択範囲に挿入し、保存したファイルの行を返す
+        /// メニューの項目を A1:B2 と C1:D2 を結合したブックの選択範囲に挿入し、保存したファイルの行を返す
         /// </summary>
         private static string[] Insert(string field, ModelContext context, string selection, out Excel.Application app)
         {
             XmlNode node = TestUtil.MenuNode(field);
             app = new Excel.Application();
-            Excel.Workbook book = app.Workbooks.Open(TestUtil.TempFile(".xlsx", "merge\tA1:B2", "select\t" + selection));
+            Excel.Workbook book = app.Workbooks.Open(TestUtil.TempFile(".xlsx", "merge\tA1:B2", "merge\tC1:D2", "select\t" + selection));
             using (OptionsSetting form = new OptionsSetting(node))
             {
                 if (field == "textBox")
@@ -43,13 +43,14 @@ namespace ExcelDesigner.Tests
             ModelContext context = new ModelContext();
             context.ResultID = 5;
             Excel.Application app;
-            string[] lines = Insert("textBox", context, "A1:C2", out app);
+            string[] lines = Insert("textBox", context, "A1:E2", out app);
             Assert.Equal(new[] {
                 "cell\tA1\t${textBox?resultID=5&inputMode=1}",
                 "cell\tC1\t${textBox?resultID=6&inputMode=1}",
-                "cell\tC2\t${textBox?resultID=7&inputMode=1}",
-                "merge\tA1:B2", "select\tA1:C2" }, lines);
-            Assert.Equal(8, context.ResultID);
+                "cell\tE1\t${textBox?resultID=7&inputMode=1}",
+                "cell\tE2\t${textBox?resultID=8&inputMode=1}",
+                "merge\tA1:B2", "merge\tC1:D2", "select\tA1:E2" }, lines);
+            Assert.Equal(9, context.ResultID);
         }
 
         [Fact]
@@ -59,11 +60,13 @@ namespace ExcelDesigner.Tests
             context.GroupID = 3;
             context.OutPutType = OutPutType.SHARP;
             Excel.Application app;
-            string[] lines = Insert("addressBox", context, "A1:C1", out app);
-            Assert.Equal(new[] { "merge\tA1:B2", "select\tA1:C1",
+            string[] lines = Insert("addressBox", context, "A1:E2", out app);
+            Assert.Equal(new[] { "merge\tA1:B2", "merge\tC1:D2", "select\tA1:E2",
                 "textbox\t1\t1\t127\t39\t${addressBox?resultID=0&groupID=3}",
-                "textbox\t128\t0\t64\t20\t${addressBox?resultID=1&groupID=4}" }, lines);
-            MsoTriState[] outlines = { MsoTriState.msoFalse, MsoTriState.msoTrue };
+                "textbox\t129\t1\t127\t39\t${addressBox?resultID=1&groupID=4}",
+                "textbox\t256\t0\t64\t20\t${addressBox?resultID=2&groupID=5}",
+                "textbox\t256\t20\t64\t20\t${addressBox?resultID=3&groupID=6}" }, lines);
+            MsoTriState[] outlines = { MsoTriState.msoFalse, MsoTriState.msoFalse, MsoTriState.msoTrue, MsoTriState.msoTrue };
             int i = 0;
             foreach (Excel.Shape shape in ((Excel.Worksheet)app.ActiveSheet).Shapes)
             {

@@ -23,8 +23,8 @@ namespace ExcelDesigner.Core
         public static bool HasExpression(string value)
         {
             // Cheap pre-check before the regex. Text of three characters or fewer, text with no $,
-            // a first { at index 0, or a first } before index 3 returns false.
-            if (value == null || value.Length <= 3 || value.IndexOf('$') < 0 || value.IndexOf('{') < 1 || value.IndexOf('}') < 3)
+            // a last { at index 0, or a last } before index 3 returns false.
+            if (value == null || value.Length <= 3 || value.IndexOf('$') < 0 || value.LastIndexOf('{') < 1 || value.LastIndexOf('}') < 3)
             {
                 return false;
             }

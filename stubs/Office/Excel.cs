@@ -179,7 +179,9 @@ namespace Microsoft.Office.Interop.Excel
 
         public Range Cells { get { return this; } }
 
-        public int Count { get { return (Row2 - Row1 + 1) * (Col2 - Col1 + 1); } }
+        public int Row { get { return Row1; } }
+
+        public int Column { get { return Col1; } }
 
         public bool MergeCells { get { return Sheet.MergeAreaOf(Row1, Col1) != null; } }
 
@@ -210,7 +212,7 @@ namespace Microsoft.Office.Interop.Excel
 
         internal string Address
         {
-            get { return Count == 1 ? Name(Row1, Col1) : Name(Row1, Col1) + ":" + Name(Row2, Col2); }
+            get { return Row1 == Row2 && Col1 == Col2 ? Name(Row1, Col1) : Name(Row1, Col1) + ":" + Name(Row2, Col2); }
         }
 
         internal static string Name(int row, int col)

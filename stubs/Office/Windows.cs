@@ -69,7 +69,7 @@ namespace Microsoft.Office.Interop
             }
             for (int i = grid.Controls.Count - 1; i >= 0; i--)
             {
-                if (grid.Controls[i] is Label) grid.Controls.RemoveAt(i);
+                if (grid.Controls[i] is Label) grid.Controls[i].Dispose();
             }
             foreach (Shape shape in sheet.Shapes)
             {

@@ -18,8 +18,10 @@ namespace ExcelDesigner.From.Control
             // message rather than passed to the caller.
             try
             {
-                CreateControlForm createControlForm = new CreateControlForm();
-                createControlForm.ShowDialog();
+                using (CreateControlForm createControlForm = new CreateControlForm())
+                {
+                    createControlForm.ShowDialog();
+                }
             }
             catch (Exception e)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text;
 using ExcelDesigner.Parser;
 using Word = Microsoft.Office.Interop.Word;
@@ -22,8 +23,9 @@ namespace ExcelDesigner.From.Model
             , Common.OptionsSetting opSettingForm, ModelContext context)
         {
             Excel.Worksheet ws;
-            int i = 0;
-            bool appliedFlag;
+            // Merged areas that already have their expression, by the row and column of their
+            // top-left cell.
+            HashSet<Tuple<int, int>> appliedAreas = new HashSet<Tuple<int, int>>();
 
             // SHARP output places the expression in a text box over the cell instead of in the
             // cell value.
@@ -31,30 +33,20 @@ namespace ExcelDesigner.From.Model
             {
                 ws = ExcelApp.ActiveSheet as Excel.Worksheet;
 
-                appliedFlag = false;
-                // Within a merged area every member cell is visited. Only the first one gets a
-                // text box, and the counter resets after mergeLength cells. For example, a 2x3
-                // merge yields one text box for its 6 cells.
+                // Within a merged area every member cell is visited, row by row, so the cells of
+                // areas side by side come in turn. Only the first one visited in each area gets a
+                // text box. For example, a 2x3 merge yields one text box for its 6 cells.
                 foreach (Excel.Range cell in ExcelApp.ActiveWindow.RangeSelection.Cells)
                 {
                     if (cell.MergeCells)
                     {
-                        int mergeLength = cell.MergeArea.Cells.Count;
-                        i++;
-                        if (!appliedFlag)
+                        if (appliedAreas.Add(Tuple.Create(cell.MergeArea.Row, cell.MergeArea.Column)))
                         {
                             // The 1-point inset keeps the box inside the merge border. The outline
                             // is hidden so the sheet border shows through.
                             Excel.Shape txtShape = ws.Shapes.AddTextbox(Microsoft.Office.Core.MsoTextOrientation.msoTextOrientationHorizontal, cell.MergeArea.Left + 1f, cell.MergeArea.Top + 1f, cell.MergeArea.Width - 1f, cell.MergeArea.Height - 1f);
                             txtShape.TextFrame2.TextRange.Text = GetExpression(opSettingForm, context);
                             txtShape.Line.Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
-                            appliedFlag = true;
-                        }
-
-                        if (i == mergeLength)
-                        {
-                            appliedFlag = false;
-                            i = 0;
                         }
                     }
                     else
@@ -68,26 +60,15 @@ namespace ExcelDesigner.From.Model
             }
             else
             {
-                i = 0;
-                appliedFlag = false;
-                // The same merge counting as above, but the expression is written to the value of
-                // the first cell in each merged area.
+                // The same as above, but the expression is written to the value of the first cell
+                // visited in each merged area.
                 foreach (Excel.Range cell in ExcelApp.ActiveWindow.RangeSelection.Cells)
                 {
                     if (cell.MergeCells)
                     {
-                        int mergeLength = cell.MergeArea.Cells.Count;
-                        i++;
-                        if (!appliedFlag)
+                        if (appliedAreas.Add(Tuple.Create(cell.MergeArea.Row, cell.MergeArea.Column)))
                         {
                             cell.Value2 = GetExpression(opSettingForm, context);
-                            appliedFlag = true;
-                        }
-
-                        if (i == mergeLength)
-                        {
-                            appliedFlag = false;
-                            i = 0;
                         }
                     }
                     else

@@ -11,7 +11,7 @@ namespace ExcelDesigner.Tests
         {
             Expression list = ExpressionParser.ParseExpression("${Detail.amount?liststart=true&distinct=true&compute=sum}");
             Assert.Equal(FieldType.ListStartField, list.FieldType);
-            Assert.Equal("detail", list.Contraior);
+            Assert.Equal("detail", list.Container);
             Assert.Equal("amount", list.FieldName);
             Assert.True(list.Distinct);
             Assert.Equal("sum", list.Compute);
@@ -20,7 +20,7 @@ namespace ExcelDesigner.Tests
             Assert.Equal(FieldType.FreeSystemField, ExpressionParser.ParseExpression("${PageNumber}").FieldType);
             Expression group = ExpressionParser.ParseExpression("${GroupHeader?listname=Detail&visible=false}");
             Assert.Equal(FieldType.ListField, group.FieldType);
-            Assert.Equal("Detail", group.Contraior);
+            Assert.Equal("Detail", group.Container);
             Assert.False(group.Visible);
         }
 

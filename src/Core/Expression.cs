@@ -10,9 +10,9 @@ namespace ExcelDesigner.Core
     /// </summary>
     public class Expression
     {
-        private string _filedName;
+        private string _fieldName;
         private FieldType _fieldType;
-        private string _contraior;
+        private string _container;
         private bool _distinct;
         private string _compute;
         private bool _visible = true;
@@ -105,10 +105,10 @@ namespace ExcelDesigner.Core
             set { _distinct = value; }
         }
 
-        public string Contraior
+        public string Container
         {
-            get { return _contraior; }
-            set { _contraior = value; }
+            get { return _container; }
+            set { _container = value; }
         }
 
         public FieldType FieldType
@@ -120,8 +120,8 @@ namespace ExcelDesigner.Core
 
         public string FieldName
         {
-            get { return _filedName; }
-            set { _filedName = value; }
+            get { return _fieldName; }
+            set { _fieldName = value; }
         }
     }
 
@@ -151,7 +151,7 @@ namespace ExcelDesigner.Core
                     expression.FieldType = FieldType.ListField;
                     string[] itemKeys = strItems[0].Split('.');
 
-                    expression.Contraior = itemKeys[0].ToLower();
+                    expression.Container = itemKeys[0].ToLower();
                     expression.FieldName = itemKeys[1];
                 }
                 else
@@ -243,9 +243,9 @@ namespace ExcelDesigner.Core
                                 case "listname":
                                     // Only group header and footer rows take their list name from
                                     // an option, overriding any dotted prefix.
-                                    if (expression.FieldName == "GroupHeader" || expression.FieldName == "GroupFooter")
+                                    if (expression.FieldName == FieldNames.GroupHeader || expression.FieldName == FieldNames.GroupFooter)
                                     {
-                                        expression.Contraior = optKeyValue[1];
+                                        expression.Container = optKeyValue[1];
                                     }
                                     break;
                                 default:

@@ -35,8 +35,8 @@ namespace ExcelDesigner.From.Common
 			// Prefers a culture-specific file such as MyMenuExplan.ja-JP.xml beside the
 			// executable.
 			string strLocaleFile = string.Format("{0}\\MyMenuExplan.{1}.xml", System.Windows.Forms.Application.StartupPath ,ci.Name);
-            FileInfo localeFlie = new FileInfo(strLocaleFile);
-            if (!localeFlie.Exists)
+            FileInfo localeFile = new FileInfo(strLocaleFile);
+            if (!localeFile.Exists)
             {
                 
                 // Falls back to the neutral file when no culture file exists; that file's

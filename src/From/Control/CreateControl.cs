@@ -11,9 +11,9 @@ namespace ExcelDesigner.From.Control
     /// </summary>
     class CreateControl : BaseControl
     {
-        public override void Execute(Excel.Application wordApp, Excel.Workbook ExcelDoc, ControlContext context)
+        public override void Execute(Excel.Application excelApp, Excel.Workbook ExcelDoc, ControlContext context)
         {
-            base.Execute(wordApp, ExcelDoc, context);
+            base.Execute(excelApp, ExcelDoc, context);
             // Any exception from building or showing the dialog is shown to the user as an error
             // message rather than passed to the caller.
             try

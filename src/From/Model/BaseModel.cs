@@ -93,13 +93,11 @@ namespace ExcelDesigner.From.Model
             // ignored for them and no IDs are used.
             if (opSettingForm.FieldName == "multiControl1")
             {
-                strExpression = "${multicontrol?text=201#{textBox?resultid=8001&stringlen=1&inputMode=1}年#{textBox?resultid=8002&stringlen=1&inputMode=1}月#{textBox?resultid=8003&stringlen=1&inputMode=1}日}";
-                return strExpression;
+                return "${multicontrol?text=201#{textBox?resultid=8001&stringlen=1&inputMode=1}年#{textBox?resultid=8002&stringlen=1&inputMode=1}月#{textBox?resultid=8003&stringlen=1&inputMode=1}日}";
             }
             else if (opSettingForm.FieldName == "multiControl2")
             {
-                strExpression = "${multicontrol?text=201#{textBox?resultid=9001&stringlen=1&inputMode=1}年#{textBox?resultid=9002&stringlen=1&inputMode=1}月#{textBox?resultid=9003&stringlen=1&inputMode=1}日#{textBox?resultid=9004&stringlen=1&inputMode=0}" + strWeek + "}";
-                return strExpression;
+                return "${multicontrol?text=201#{textBox?resultid=9001&stringlen=1&inputMode=1}年#{textBox?resultid=9002&stringlen=1&inputMode=1}月#{textBox?resultid=9003&stringlen=1&inputMode=1}日#{textBox?resultid=9004&stringlen=1&inputMode=0}" + strWeek + "}";
             }
             expression.Append("${").Append(opSettingForm.FieldName).Append("?");
 

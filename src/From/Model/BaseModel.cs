@@ -87,7 +87,6 @@ namespace ExcelDesigner.From.Model
         {
             StringBuilder expression = new StringBuilder();
 
-            string strExpression = "";
             string strWeek = CommonFunction.GetLocalString("INF_Week");
             // The two multiControl fields return fixed composite expressions. The options panel is
             // ignored for them and no IDs are used.
@@ -157,7 +156,7 @@ namespace ExcelDesigner.From.Model
 
             // Trimming both '&' and '?' removes the trailing separator. It also handles the case
             // with no options, where "${name?" becomes "${name}".
-            strExpression = expression.ToString().TrimEnd('&', '?');
+            string strExpression = expression.ToString().TrimEnd('&', '?');
             strExpression += "}";
             return strExpression;
         }
